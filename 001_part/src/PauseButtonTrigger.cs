@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PauseButtonTrigger : MonoBehaviour
+{
+    private Button button;
+
+    public virtual void Start()
+    {
+        button = (Button)GetComponent(typeof(Button));
+    }
+
+    public virtual void Update()
+    {
+        // Escape acts as a click on this object's button, sound included.
+        if (Input.GetKeyDown(KeyCode.Escape))
+            StartCoroutine_Auto(button.OnMouseUpAsButton());
+    }
+
+    public virtual void OnApplicationPause(bool n)
+    {
+		var pauseState = true;
+        // Fires only when the app pauses, not on resume.
+        if (n == pauseState)
+            StartCoroutine_Auto(button.OnMouseUpAsButton());
+    }
+}

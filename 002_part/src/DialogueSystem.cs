@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DialogueSystem : MonoBehaviour {
+
+	public GameObject PauseObject;
+	public GameObject DialogObject;
+
+	private GameObject pause;
+	private GameObject confirm;
+
+	[System.NonSerialized]
+	public static GameObject _PauseObject;
+	[System.NonSerialized]
+	public static GameObject _DialogObject;
+
+	/// <summary>
+	/// The statics let Pause run without an instance. The last DialogueSystem to wake sets them.
+	/// </summary>
+	new public void Awake() {
+		_PauseObject = PauseObject;
+		_DialogObject = DialogObject;
+	}
+
+	public static void Pause() {
+		GameObject pauseInstance = (GameObject)Instantiate(_PauseObject);
+	}
+
+}

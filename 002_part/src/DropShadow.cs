@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/**
+ * Keeps an existing shadow projection object at this object's position,
+ * tilted to a fixed angle and turned to follow this object's yaw.
+ */
+[System.Serializable]
+public class DropShadow : MonoBehaviour {
+	
+	public GameObject ShadowPrefab;
+	
+	private GameObject ShadowInstance;
+	
+	public Vector3 floorNormal;
+	
+	// Use this for initialization
+	public void Start () {
+	}
+	
+	// Update is called once per frame
+	public void LateUpdate () {
+		// LateUpdate runs after movement, so the shadow matches this frame's position.
+		if (ShadowInstance) {
+			Vector3 pos = transform.position;
+			ShadowInstance.transform.position = transform.position;
+			Quaternion shadowUp = Quaternion.identity;
+			ShadowInstance.transform.rotation = shadowUp;
+			
+			// Order matters because each Rotate is local: tilt first, then turn, then spin by the
+			// negative yaw.
+			ShadowInstance.transform.Rotate(Vector3.right, 80);
+			ShadowInstance.transform.Rotate(Vector3.up, 30);
+			ShadowInstance.transform.Rotate(new Vector3( 0, 0, -transform.rotation.eulerAngles.y) );
+		}
+	}
+}
