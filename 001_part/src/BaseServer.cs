@@ -30,8 +30,8 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnServerInitialized()
 	{
-		Log.Log("Server Initialised.");
-		Log.Log("Registering server!");
+		Log.LogMessage("Server Initialised.");
+		Log.LogMessage("Registering server!");
 		MasterServer.RegisterHost("SGTest", "SG Test server", "Test!");
 	}
 
@@ -49,13 +49,13 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnHostListReceived()
 	{
-		Log.Log("Host list received.");
+		Log.LogMessage("Host list received.");
 		// Joins the first listed host if any exist; otherwise this instance starts hosting itself.
 		if (MasterServer.PollHostList().Length > 0)
 		{
 			var hosts = MasterServer.PollHostList();
 			for (var i = 0; i < hosts.Length; i++)
-			   Log.Log("Game name: " + hosts[i].gameName);
+			   Log.LogMessage("Game name: " + hosts[i].gameName);
 
 			// The cached list is cleared before connecting.
 			MasterServer.ClearHostList();
@@ -64,7 +64,7 @@ public class BaseServer : MonoBehaviour
 		
 		else 
 		{
-			Log.Log("We're a server- No hosts returned!");
+			Log.LogMessage("We're a server- No hosts returned!");
 			// NAT punchthrough is used only when this machine lacks a public address.
 			var useNat = !Network.HavePublicAddress();
 			// Allows 32 connections on port 25002.
@@ -75,7 +75,7 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnMasterServerEvent(MasterServerEvent msEvent)
 	{
-		Log.Log("Server event:" + msEvent);
+		Log.LogMessage("Server event:" + msEvent);
 		if (msEvent == MasterServerEvent.HostListReceived)
 		{
 			// The flag is set before handling so other scripts can see the list arrived.
@@ -86,6 +86,6 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnConnectedToServer()
 	{
-		Log.Log("Connected to server!");
+		Log.LogMessage("Connected to server!");
 	}
 }
