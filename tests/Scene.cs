@@ -13,6 +13,13 @@ public abstract class Scene
     {
         Engine.Reset();
     }
+
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.Equal(expected.x, actual.x, 3);
+        Assert.Equal(expected.y, actual.y, 3);
+        Assert.Equal(expected.z, actual.z, 3);
+    }
 }
 
 /// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /**
- * Keeps an existing shadow projection object at this object's position,
+ * Makes a shadow projection object from ShadowPrefab at start and keeps it at this object's position,
  * tilted to a fixed angle and turned to follow this object's yaw.
  */
 [System.Serializable]
@@ -15,6 +15,7 @@ public class DropShadow : MonoBehaviour {
 	
 	// Use this for initialization
 	public void Start () {
+		ShadowInstance = (GameObject)Instantiate(ShadowPrefab);
 	}
 	
 	// Update is called once per frame
