@@ -31,6 +31,8 @@ public class Program
         score.AddComponent<TextFromPrefs>().PrefsName = "Score";
         PlayerPrefs.SetInt("Score", 1200);
 
+        new GameObject("Server").AddComponent<BaseServer>();
+
         for (int i = 0; i < 5; i++)
             Engine.Step(0.02f);
         Input.PressKey(KeyCode.Escape);
@@ -40,5 +42,8 @@ public class Program
         Console.WriteLine("Label: " + labelFont.text);
         Console.WriteLine("Pause button size: " + button.GetSize().x + " x " + button.GetSize().y);
         Console.WriteLine("Score: " + scoreFont.text);
+        Console.WriteLine("Hosting: " + BaseServer.Hosting);
+        foreach (HostData host in MasterServer.PollHostList())
+            Console.WriteLine("Lobby host: " + host.gameName);
     }
 }

@@ -21,6 +21,7 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void Start()
 	{
+		MasterServer.RequestHostList("SGTest");
 	}  
 	
 	public virtual void Update()
@@ -30,6 +31,7 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnServerInitialized()
 	{
+		connected = true;
 		Log.LogMessage("Server Initialised.");
 		Log.LogMessage("Registering server!");
 		MasterServer.RegisterHost("SGTest", "SG Test server", "Test!");
@@ -86,6 +88,7 @@ public class BaseServer : MonoBehaviour
 	
 	public virtual void OnConnectedToServer()
 	{
+		connected = true;
 		Log.LogMessage("Connected to server!");
 	}
 }
