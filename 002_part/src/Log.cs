@@ -4,26 +4,26 @@ using System;
 [System.Serializable]
 public class Log :  MonoBehaviour {
 	/// <summary>
-	/// Every body is empty, so any message or context passed in is dropped.
+	/// Hands each message, and its context where given, on to the engine's Debug log.
 	/// </summary>
 	public static void LogMessage( System.Object message  ){
-
+		Debug.Log(message);
 	}
 
 	public static new  void LogError( System.Object message  ){
-
+		Debug.LogError(message);
 	}
 	
 		public static new void LogWarning( System.Object message  ){
-
+		Debug.LogWarning(message);
 	}
 	
 		public static new void LogWarning( System.Object message  , System.Object context   ){
-
+		Debug.LogWarning(message, context);
 	}
 
 	public static void LogMessage( System.Object message  , System.Object context   ){
-
+		Debug.Log(message, context);
 	}
 	
 }

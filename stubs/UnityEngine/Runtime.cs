@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime services that the scripts read: Time, Input, PlayerPrefs,
-// Debug, WaitForSeconds and ExecuteInEditMode. Engine sets the time and clears the rest.
+// Debug (to the console), WaitForSeconds and ExecuteInEditMode. Engine sets the time and clears the rest.
 using System;
 using System.Collections.Generic;
 
@@ -62,6 +62,31 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             values[key] = value;
+        }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message, object context = null)
+        {
+            Console.WriteLine(Text(message, context));
+        }
+
+        public static void LogWarning(object message, object context = null)
+        {
+            Console.WriteLine("Warning: " + Text(message, context));
+        }
+
+        public static void LogError(object message)
+        {
+            Console.WriteLine("Error: " + Text(message, null));
+        }
+
+        private static string Text(object message, object context)
+        {
+            if (context == null)
+                return "" + message;
+            return message + " (" + (context is Object ? ((Object)context).name : context) + ")";
         }
     }
 
