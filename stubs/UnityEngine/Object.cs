@@ -59,7 +59,6 @@ namespace UnityEngine
         {
             T component = new T();
             component.gameObject = this;
-            component.name = this.name;
             foreach (var field in typeof(T).GetFields())
             {
                 if (field.FieldType == typeof(string) && !field.IsStatic && field.GetValue(component) == null)
@@ -102,7 +101,6 @@ namespace UnityEngine
             {
                 Component clone = component.Copy();
                 clone.gameObject = copy;
-                clone.name = copy.name;
                 copy.components.Add(clone);
             }
             foreach (Component component in copy.components.ToArray())
