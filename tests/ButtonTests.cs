@@ -49,6 +49,14 @@ public class ButtonTests : Scene
         Assert.Equal(3, receiver.commands);
         Assert.True(withoutData.isSelected());
         Assert.False(withData.isSelected());
+
+        // The next scene's default button keeps the stored choice.
+        Button reloaded = MakeButton("Normal", null, "OnCommand");
+        reloaded.SelectionGroup = "mode";
+        reloaded.isDefault = true;
+        Engine.Step(0.02f);
+        Assert.Equal(3, receiver.commands);
+        Assert.Equal("Hard", PlayerPrefs.GetString("mode", ""));
     }
 
     [Fact]

@@ -38,17 +38,19 @@ public class EffectTests : Scene
         Renderer renderer = go.AddComponent<Renderer>();
         dynamic bar = go.AddComponent<T>();
         bar.renderObject = renderer;
-        bar.MaxValue = 100f;
+        bar.MinValue = 10f;
+        bar.MaxValue = 50f;
         bar.MaxScale = 2f;
         bar.Normalise = true;
 
-        go.SendMessage("OnSetValue", 50f);
+        go.SendMessage("OnSetValue", 30f);
         Engine.Step(0.02f);
-        Assert.Equal((0.9f + 0.0495f) * 2, go.transform.localScale.x, 4);
-        Assert.Equal((0.9f + 0.0495f) * 2, renderer.material.mainTextureScale.x, 4);
+        Assert.Equal((0.9f + 0.05f) * 2, go.transform.localScale.x, 4);
+        Assert.Equal((0.9f + 0.05f) * 2, renderer.material.mainTextureScale.x, 4);
+        go.SendMessage("OnSetValue", 50f);
+        Assert.Equal(1f, (float)bar.targetValue);
 
         bar.Normalise = false;
-        bar.MinValue = 10f;
         go.SendMessage("OnSetValue", 35f);
         bar.LimitToMax = true;
         bar.MaxValue = 2f;

@@ -39,8 +39,9 @@ public class Button : MonoBehaviour
         if (ActionObject == null)
             ActionObject = GameObject.Find("App");
             
-        // A default button fires on start, which also stores it as its group's choice.
-        if (isDefault)
+        // A default button fires on start, storing it as its group's choice, unless the group
+        // already stores another choice.
+        if (isDefault && (SelectionGroup == string.Empty || isSelected()))
             Clicked();
     }
     

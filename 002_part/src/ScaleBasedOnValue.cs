@@ -30,9 +30,9 @@ public class ScaleBasedOnValue : MonoBehaviour {
 		//Renormalise val
 		val -= MinValue;
 		
-		// This divides by MaxValue, not by the range, so MaxValue must be non-zero. With Min 0,
-		// Max 100 and val 50 it gives 0.495.
-		float mapped = ( val / MaxValue ) - 0.005f;
+		// The offset value is divided by the range, so MaxValue must differ from MinValue. With
+		// Min 10, Max 50 and val 30 it gives 0.5.
+		float mapped = val / ( MaxValue - MinValue );
 		
 		if (mapped > 1) {
 			mapped = 1;

@@ -30,9 +30,9 @@ public class ScaleBasedOnValueUI : MonoBehaviour {
 		//Renormalise val
 		val -= MinValue;
 		
-		// The offset value is scaled by MaxValue alone. Min 10, Max 50 and val 35 give 0.495.
-		// MaxValue must not be 0.
-		float mapped = ( val / MaxValue ) - 0.005f;
+		// The offset value is scaled by the range. Min 10, Max 50 and val 35 give 0.625.
+		// MaxValue must not equal MinValue.
+		float mapped = val / ( MaxValue - MinValue );
 		
 		if (mapped > 1) {
 			mapped = 1;

@@ -16,9 +16,6 @@ public class Timer : MonoBehaviour {
 	static public Timer timer;
 
 	private float lastUpdate;
-	/// <summary>
-	/// Starts at 0, so the first fixedDelta is the whole time since startup.
-	/// </summary>
 	private float lastFixedUpdate;
 
 	public IEnumerator WaitForRealSeconds(float wait) {
@@ -46,6 +43,7 @@ public class Timer : MonoBehaviour {
 	public void Awake () {
 		timer = this;
 		lastUpdate = Time.realtimeSinceStartup;
+		lastFixedUpdate = Time.realtimeSinceStartup;
 	}
 	
 	public void FixedUpdate () {
