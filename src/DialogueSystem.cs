@@ -17,7 +17,7 @@ public class DialogueSystem : MonoBehaviour {
 	/// <summary>
 	/// The statics let Pause run without an instance. The last DialogueSystem to wake sets them.
 	/// </summary>
-	new public void Awake() {
+	public void Awake() {
 		_PauseObject = PauseObject;
 		_DialogObject = DialogObject;
 	}

@@ -10,15 +10,15 @@ public class Log :  MonoBehaviour {
 		Debug.Log(message);
 	}
 
-	public static new  void LogError( System.Object message  ){
+	public static void LogError( System.Object message  ){
 		Debug.LogError(message);
 	}
 	
-		public static new void LogWarning( System.Object message  ){
+		public static void LogWarning( System.Object message  ){
 		Debug.LogWarning(message);
 	}
 	
-		public static new void LogWarning( System.Object message  , System.Object context   ){
+		public static void LogWarning( System.Object message  , System.Object context   ){
 		Debug.LogWarning(message, context);
 	}
 
