@@ -57,7 +57,6 @@ public class Button : MonoBehaviour
 
 	public virtual void Clicked()
 	{
-		var useSingle = true;
 		if (nextClickable <= Time.time)
 		{
 			if (ActionObject == null)
@@ -78,7 +77,7 @@ public class Button : MonoBehaviour
 		  
 		   // A 0.15 s debounce; single-trigger buttons are locked for 9999 s instead.
 		   nextClickable = Time.time + 0.15f;
-		   if (SingleTrigger == useSingle)
+		   if (SingleTrigger)
 			  nextClickable = Time.time + 9999;
 		}
 	}

@@ -81,27 +81,21 @@ public class CameraRealCoords : MonoBehaviour {
 		//So far so good, but we didnt compensate for the fact that we have shifted horizontally after widening! Add shift after widening of half account
 		newPosition.y = newPosition.y + Position.y;
 		
-		float seam1, seam2, seam3, seam4;
-		
-		seam1 = parentCam.transform.position.x + newPosition.x * parentCam.orthographicSize;
 		Vector3 quadPosition = borderQuad.transform.position;
-		quadPosition.x = seam1;
+		quadPosition.x = parentCam.transform.position.x + newPosition.x * parentCam.orthographicSize;
 		borderQuad.transform.position = quadPosition;
 		
-		seam2 = parentCam.transform.position.y + newPosition.y * parentCam.orthographicSize ;
 		quadPosition = borderQuad.transform.position;
-		quadPosition.y = seam2;
+		quadPosition.y = parentCam.transform.position.y + newPosition.y * parentCam.orthographicSize ;
 		borderQuad.transform.position = quadPosition;
 		
 		// Width 0.5 at orthographicSize 5 spans 5 world units, plus borderSize.
-		seam3 = newWidth * parentCam.orthographicSize * 2 + borderSize;
 		Vector3 quadScale = borderQuad.transform.localScale;
-		quadScale.x = seam3;
+		quadScale.x = newWidth * parentCam.orthographicSize * 2 + borderSize;
 		borderQuad.transform.localScale = quadScale;
 		
-		seam4 = newHeight * parentCam.orthographicSize * 2 + borderSize;
 		quadScale = borderQuad.transform.localScale;
-		quadScale.y = seam4;
+		quadScale.y = newHeight * parentCam.orthographicSize * 2 + borderSize;
 		borderQuad.transform.localScale = quadScale;
 	}
 	

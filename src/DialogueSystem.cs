@@ -23,7 +23,7 @@ public class DialogueSystem : MonoBehaviour {
 	}
 
 	public static void Pause() {
-		GameObject pauseInstance = (GameObject)Instantiate(_PauseObject);
+		Instantiate(_PauseObject);
 	}
 
 }

@@ -22,10 +22,8 @@ public class DropShadow : MonoBehaviour {
 	public void LateUpdate () {
 		// LateUpdate runs after movement, so the shadow matches this frame's position.
 		if (ShadowInstance) {
-			Vector3 pos = transform.position;
 			ShadowInstance.transform.position = transform.position;
-			Quaternion shadowUp = Quaternion.identity;
-			ShadowInstance.transform.rotation = shadowUp;
+			ShadowInstance.transform.rotation = Quaternion.identity;
 			
 			// Order matters because each Rotate is local: tilt first, then turn, then spin by the
 			// negative yaw.

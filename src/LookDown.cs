@@ -19,7 +19,7 @@ public class LookDown : MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        if ((bool)this.par)
+        if (this.par)
         {
             // Flattening forward keeps the look target level; the camera looks down at a point
             // just ahead of the target, keeping its heading as screen-up.

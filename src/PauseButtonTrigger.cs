@@ -17,11 +17,10 @@ public class PauseButtonTrigger : MonoBehaviour
             StartCoroutine_Auto(button.OnMouseUpAsButton());
     }
 
-    public virtual void OnApplicationPause(bool n)
+    public virtual void OnApplicationPause(bool paused)
     {
-		var pauseState = true;
         // Fires only when the app pauses, not on resume.
-        if (n == pauseState)
+        if (paused)
             StartCoroutine_Auto(button.OnMouseUpAsButton());
     }
 }

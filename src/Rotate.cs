@@ -12,7 +12,7 @@ public class Rotate : MonoBehaviour {
 	public void Update () {
 
 	// Rates are scaled by 30, so rotatey 2 turns 60 degrees a second.
-	if (localSpace == true)
+	if (localSpace)
 	transform.Rotate(new Vector3(rotatex,rotatey,rotatez) * Time.deltaTime* 30, Space.Self);
 	else
 	transform.Rotate(new Vector3(rotatex,rotatey,rotatez) * Time.deltaTime* 30, Space.World);

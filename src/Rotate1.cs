@@ -11,7 +11,7 @@ public class Rotate1 : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		// Each unit of rotatex, rotatey or rotatez adds 30 degrees per second of spin.
-		if (localSpace == true)
+		if (localSpace)
 		transform.Rotate(new Vector3(rotatex,rotatey,rotatez) * Time.deltaTime* 30, Space.Self);
 		else
 		transform.Rotate(new Vector3(rotatex,rotatey,rotatez) * Time.deltaTime* 30, Space.World);

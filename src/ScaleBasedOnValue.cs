@@ -53,7 +53,6 @@ public class ScaleBasedOnValue : MonoBehaviour {
 	
 	public void Update () {
 		
-		bool TRUE = true;
 		var FREQUENCY = 5.0f; //Convergence (removed need to smooth)
 		
 		float lerpValue;
@@ -64,7 +63,7 @@ public class ScaleBasedOnValue : MonoBehaviour {
 		
 		currentValue = (currentValue * lerpValue) + (targetValue * (1.0f - lerpValue));
 		
-		if ((LimitToMax == TRUE) && (currentValue > MaxValue)) {
+		if (LimitToMax && (currentValue > MaxValue)) {
 			currentValue = MaxValue;
 		}
 		
@@ -85,7 +84,7 @@ public class ScaleBasedOnValue : MonoBehaviour {
 		gameObject.transform.localScale = newscale;
 		}
 		
-		if (scaleUVs == TRUE) {
+		if (scaleUVs) {
 		//Do the scale UV on the x axis
 		float scaleuvvalue;
 		scaleuvvalue = currentValue * MaxScale;

@@ -25,7 +25,7 @@ public class ScreenPositioner : MonoBehaviour
         Vector3 position;
         // Without an assigned camera, Camera.main's aspect is used and multiplier and orthographic
         // size are ignored.
-        if (this.cam == null && (bool)Camera.main)
+        if (this.cam == null && Camera.main)
         {
             position = this.transform.localPosition;
             position.y = this.pos.y;
@@ -34,7 +34,7 @@ public class ScreenPositioner : MonoBehaviour
             position.x = this.pos.x * Camera.main.aspect;
             this.transform.localPosition = position;
         }
-        if ((bool)this.cam)
+        if (this.cam)
         {
             scale = 1;
             if (this.cam.orthographic)

@@ -24,12 +24,10 @@ public class UVScroller : MonoBehaviour
 		mainTextureOffset.x = textureOffset;
 		renderer.sharedMaterial.mainTextureOffset = mainTextureOffset;
 		
-		Vector2 mainTextureOffset2;
-		
 		textureOffset = scrollDirection.y * Time.time % 1;
-		mainTextureOffset2 = renderer.sharedMaterial.mainTextureOffset;
-		mainTextureOffset2.y = textureOffset;
-		renderer.sharedMaterial.mainTextureOffset = mainTextureOffset2;
+		mainTextureOffset = renderer.sharedMaterial.mainTextureOffset;
+		mainTextureOffset.y = textureOffset;
+		renderer.sharedMaterial.mainTextureOffset = mainTextureOffset;
 	}
 	
 }

@@ -93,7 +93,7 @@ public class exSpriteButton : MonoBehaviour
         }
         else
         {
-            if (this.GetComponent<Collider>().enabled != true)
+            if (!this.GetComponent<Collider>().enabled)
                 GetComponent<Collider>().enabled = true;
             float pulse;
             Color outline = ((exSpriteFont)GetComponent(typeof(exSpriteFont))).outlineColor;
@@ -102,26 +102,26 @@ public class exSpriteButton : MonoBehaviour
             // Oscillates between 0.7 and 1.0 about 3.2 times a second (20 rad/s). Multiplying a
             // Color also scales alpha, so the hover tint fades with it.
             pulse = 0.85f + Mathf.Sin(Time.time * 20) * 0.15f;
-            if (this.isOver == true)
+            if (this.isOver)
             {
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).topColor =
                     this.topColorSelected * pulse;
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).botColor =
                     this.bottomColorSelected * pulse;
             }
-            else if (this.attachedButton.isSelected() != true)
+            else if (!this.attachedButton.isSelected())
             {
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).topColor =
-                    this.topColor * 1;
+                    this.topColor;
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).botColor =
-                    this.bottomColor * 1;
+                    this.bottomColor;
             }
             else
             {
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).topColor =
-                    this.topColorCurrentlySelected * 1;
+                    this.topColorCurrentlySelected;
                 ((exSpriteFont)GetComponent(typeof(exSpriteFont))).botColor =
-                    this.bottomColorCurrentlySelected * 1;
+                    this.bottomColorCurrentlySelected;
             }
         }
     }
@@ -132,8 +132,8 @@ public class exSpriteButton : MonoBehaviour
     public virtual void OnValidate()
     {
         if (
-            (bool)GetComponent<MeshFilter>()
-            && (bool)(GetComponent<MeshFilter>().sharedMesh)
+            GetComponent<MeshFilter>()
+            && GetComponent<MeshFilter>().sharedMesh
         )
         {
             // Local mesh bounds of the text; every size below derives from this.
@@ -141,7 +141,7 @@ public class exSpriteButton : MonoBehaviour
             BoxCollider box;
             Vector3 vector;
             // With Background set, all four border objects must be assigned too or this throws.
-            if ((bool)this.Background)
+            if (this.Background)
             {
                 vector = this.Background.transform.localScale;
                 // Background overhangs the text by 1.5 units per side; text 40x10 gives 43x13.
@@ -206,11 +206,11 @@ public class exSpriteButton : MonoBehaviour
                 vector.x = this.size.x + this.BorderWidth * 3;
                 this.BackgroundBottomBorder.transform.localScale = vector;
 
-                if ((bool)GetComponent<Collider>())
+                if (GetComponent<Collider>())
                 {
                     // Only a BoxCollider can be resized; another Collider type makes box null and
                     // this throws.
-                    box = GetComponent<BoxCollider>() as BoxCollider;
+                    box = GetComponent<BoxCollider>();
                     // Hit area is 3 units wider than the text per side, matching the background
                     // overhang more than the border.
                     box.size = new Vector3(
@@ -220,9 +220,9 @@ public class exSpriteButton : MonoBehaviour
                     );
                 }
             }
-            else if ((bool)GetComponent<Collider>())
+            else if (GetComponent<Collider>())
             {
-                box = GetComponent<BoxCollider>() as BoxCollider;
+                box = GetComponent<BoxCollider>();
                 // Without a background, the hit area is exactly the text bounds.
                 box.size = new Vector3(this.size.x, this.size.y, 1.2f);
             }
