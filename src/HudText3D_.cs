@@ -18,11 +18,11 @@ public class HudText3D_ : MonoBehaviour {
 		formatToUse = "000000";
 	}
 
-	public void OnSetString ( string @string  ){
+	public void OnSetString ( string text  ){
 		if (format) {
-			((exSpriteFont)GetComponent(typeof(exSpriteFont))).text = string.Format("{0:" + formatToUse + "}", @string);
+			((exSpriteFont)GetComponent(typeof(exSpriteFont))).text = string.Format("{0:" + formatToUse + "}", text);
 		} else {
-			((exSpriteFont)GetComponent(typeof(exSpriteFont))).text = @string;
+			((exSpriteFont)GetComponent(typeof(exSpriteFont))).text = text;
 		}
 		
 		

@@ -5,7 +5,7 @@ using UnityEngine;
 public class LookDown : MonoBehaviour
 {
     private GameObject par;
-    private Vector3 vel;
+    private Vector3 heading;
 
     public virtual void Start() {}
 
@@ -23,12 +23,12 @@ public class LookDown : MonoBehaviour
         {
             // Flattening forward keeps the look target level; the camera looks down at a point
             // just ahead of the target, keeping its heading as screen-up.
-            this.vel = this.par.transform.forward;
-            this.vel.y = 0;
+            this.heading = this.par.transform.forward;
+            this.heading.y = 0;
             // Fixed 50 units above the target.
             this.transform.position =
                 this.par.transform.position + Vector3.up * 50;
-            this.transform.LookAt(this.par.transform.position + this.vel);
+            this.transform.LookAt(this.par.transform.position + this.heading);
         }
     }
 }
